@@ -200,7 +200,7 @@ namespace W3Editor
 
                 {
                     IFormatter formatter = new BinaryFormatter();
-                    s = new FileStream(Path.GetDirectoryName(Application.ExecutablePath) + "\\Settings.bin",
+                    s = new FileStream(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin"),
                       FileMode.Create);
                     formatter.Serialize(s, settings);
                 }

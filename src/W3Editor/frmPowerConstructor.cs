@@ -294,13 +294,13 @@ namespace W3Editor
 			if (objectType == GameObjects.Spell)
 				cbObject.DataSource =
 					(from u in W3Data.GetCachedObjects<Unit>()
-					 where ((u.State & UnitState.Known) > 0)
+					 where ((u.State & ObjectState.Presented) > 0)
 					 orderby u.Name
 					 select u).ToList();
 			else if (objectType == GameObjects.Hero)
 				cbObject.DataSource =
 					(from u in W3Data.GetCachedObjects<Spell>()
-					 where ((u.State & UnitState.Known) > 0)
+					 where ((u.State & ObjectState.Presented) > 0)
 					 orderby u.Name
 					 select u).ToList();
 		}

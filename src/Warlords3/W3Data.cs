@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;
 using HandyCollections;
 using System;
-using Editors;
 using System.Linq;
 using HandyControls;
 using Utils;
@@ -66,31 +65,31 @@ namespace Warlords3 {
 			}
 			set {
 				// Each data folder falls back to the working directory when its subfolder is
-				// missing. Every path ends with a backslash, and DataDirectories is rebuilt to
+				// missing. Every path ends with a separator, and DataDirectories is rebuilt to
 				// match.
-				workingDirectory = value.TrimEnd('\\');
+				workingDirectory = value.TrimEnd(Path.DirectorySeparatorChar);
 
-				ARMYdirectory = workingDirectory + "\\ARMY\\";
+				ARMYdirectory = Path.Combine(workingDirectory, "ARMY") + Path.DirectorySeparatorChar;
 				if(!Directory.Exists(ARMYdirectory))
-					ARMYdirectory = workingDirectory + "\\";
+					ARMYdirectory = workingDirectory + Path.DirectorySeparatorChar;
 
-				HEROdirectory = workingDirectory + "\\HERO\\";
+				HEROdirectory = Path.Combine(workingDirectory, "HERO") + Path.DirectorySeparatorChar;
 				if(!Directory.Exists(HEROdirectory))
-					HEROdirectory = workingDirectory + "\\";
+					HEROdirectory = workingDirectory + Path.DirectorySeparatorChar;
 
-				SPELLdirectory = workingDirectory + "\\SPELL\\";
+				SPELLdirectory = Path.Combine(workingDirectory, "SPELL") + Path.DirectorySeparatorChar;
 				if(!Directory.Exists(SPELLdirectory))
-					SPELLdirectory = workingDirectory + "\\";
+					SPELLdirectory = workingDirectory + Path.DirectorySeparatorChar;
 
-				SITEdirectory = workingDirectory + "\\SITES\\";
+				SITEdirectory = Path.Combine(workingDirectory, "SITES") + Path.DirectorySeparatorChar;
 				if(!Directory.Exists(SITEdirectory))
-					SITEdirectory = workingDirectory + "\\";
+					SITEdirectory = workingDirectory + Path.DirectorySeparatorChar;
 
-				ITEMdirectory = workingDirectory + "\\ITEMS\\";
+				ITEMdirectory = Path.Combine(workingDirectory, "ITEMS") + Path.DirectorySeparatorChar;
 				if(!Directory.Exists(ITEMdirectory))
-					ITEMdirectory = workingDirectory + "\\";
+					ITEMdirectory = workingDirectory + Path.DirectorySeparatorChar;
 
-				workingDirectory += '\\';
+				workingDirectory += Path.DirectorySeparatorChar;
 
 				DataDirectories.Clear();
 				DataDirectories.Add(typeof(Unit), ARMYdirectory);
@@ -102,7 +101,7 @@ namespace Warlords3 {
 		}
 
 		public static string GetDefaultFilename<T>(string fName) {
-			string mask = "{0}\\{1}.{2}";
+			string mask = "{0}" + Path.DirectorySeparatorChar + "{1}.{2}";
 			string dir = "";
 			string ext = "";
 			if(typeof(T) == typeof(Unit)) {
@@ -120,7 +119,7 @@ namespace Warlords3 {
 			}
 
 			// A type not listed here (Site) gets an empty directory and extension.
-			return string.Format(mask, dir.TrimEnd('\\'), fName, ext);
+			return string.Format(mask, dir.TrimEnd(Path.DirectorySeparatorChar), fName, ext);
 		}
 
 		static W3Data() {
@@ -528,8 +527,8 @@ namespace Warlords3 {
 						var dir = Path.GetDirectoryName(w3object.File);
 						// A hero also has two extra pictures, ending in F and M. They are moved or
 						// deleted together with the hero's other files.
-						var fNameOldPath = dir + "\\" + Hero.GetGfxFName(fNameOld);
-						var fNameNewPath = dir + "\\" + Hero.GetGfxFName(w3object.FName);
+						var fNameOldPath = Path.Combine(dir, Hero.GetGfxFName(fNameOld));
+						var fNameNewPath = Path.Combine(dir, Hero.GetGfxFName(w3object.FName));
 						File.Move(fNameOldPath + "F.PCX", fNameNewPath + "F.PCX");
 						File.Move(fNameOldPath + "M.PCX", fNameNewPath + "M.PCX");
 					}
@@ -540,7 +539,7 @@ namespace Warlords3 {
 
 					if(w3object is Hero) {
 						var dir = Path.GetDirectoryName(w3object.File);
-						var fNameOldPath = dir + "\\" + Hero.GetGfxFName(fNameOld);
+						var fNameOldPath = Path.Combine(dir, Hero.GetGfxFName(fNameOld));
 						File.Delete(fNameOldPath + "F.PCX");
 						File.Delete(fNameOldPath + "M.PCX");
 					}
@@ -562,8 +561,8 @@ namespace Warlords3 {
 			// The two '?' wildcards match the sound files named after the object plus two
 			// characters.
 			List<string> result = Directory.GetFiles(dir, fname + "??.wav", SearchOption.TopDirectoryOnly).ToList();
-			if(File.Exists(path + ".pcx"))
-				result.Add(path + ".pcx");
+			if(File.Exists(path + ".PCX"))
+				result.Add(path + ".PCX");
 
 			string extension = "." + W3EditorInfoAttribute.Get(w3object.GetType()).FileExtension;
 			if(File.Exists(path + extension))
@@ -633,7 +632,7 @@ namespace Warlords3 {
 		static List<W3Cache> cache;
 
 		public static void LoadCache() {
-			string path = Directory.GetCurrentDirectory() + "\\Cache.bin";
+			string path = Path.Combine(Directory.GetCurrentDirectory(), "Cache.bin");
 
 			if(File.Exists(path)) {
 				FileStream fileStream = null;

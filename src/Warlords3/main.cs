@@ -70,9 +70,9 @@ namespace Warlords3
 			Type thisType = this.GetType();
 			string dir = W3Data.DataDirectories[thisType];
 			string ext = W3EditorInfoAttribute.Get(thisType).FileExtension;
-			// The path is built as dir\FName.ext, so renaming FName writes a new file instead of
+			// The path is built as dir/FName.ext, so renaming FName writes a new file instead of
 			// overwriting the old one.
-			File = string.Format("{0}\\{1}.{2}", dir, FName, ext);
+			File = Path.Combine(dir, FName + "." + ext);
 			// The write time is taken before the derived class writes the bytes.
 			LastWriteTime = DateTime.Now;
 			this.State = ObjectState.Unchanged;
@@ -414,7 +414,7 @@ namespace Warlords3
 			// A unit counts as a ship only when a matching .SHP file sits in the same directory as
 			// the loaded file.
 			IsAShip = System.IO.File.Exists(
-				string.Format("{0}\\{1}.SHP", System.IO.Path.GetDirectoryName(fileName), FName));
+				System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), FName + ".SHP"));
 
 			LoadImage();
 		}

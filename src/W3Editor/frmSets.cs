@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Warlords3;
+
+namespace W3Editor
+{
+    public class frmSets : Form
+    {
+        private System.ComponentModel.IContainer components = null;
+        private DataGridView dgvSets;
+        private DataGridViewTextBoxColumn cName;
+        private DataGridViewComboBoxColumn cType;
+        private DataGridViewTextBoxColumn cSign;
+        private DataGridViewTextBoxColumn cPrefix;
+        private DataGridViewCheckBoxColumn cActive;
+        private Button button1;
+
+        /// <summary>
+        /// Rows added, edited or deleted in the grid change the given list itself.
+        /// </summary>
+        public frmSets(List<GameSet> sets)
+        {
+            InitializeComponent();
+            cType.Items.AddRange(GameObjects.Unit, GameObjects.Spell, GameObjects.Hero, GameObjects.Item, GameObjects.Site);
+            dgvSets.DataSource = new BindingList<GameSet>(sets);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.dgvSets = new DataGridView();
+            this.cName = new DataGridViewTextBoxColumn();
+            this.cType = new DataGridViewComboBoxColumn();
+            this.cSign = new DataGridViewTextBoxColumn();
+            this.cPrefix = new DataGridViewTextBoxColumn();
+            this.cActive = new DataGridViewCheckBoxColumn();
+            this.button1 = new Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSets)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dgvSets
+            // 
+            this.dgvSets.AutoGenerateColumns = false;
+            this.dgvSets.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvSets.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvSets.Columns.AddRange(new DataGridViewColumn[] {
+                this.cName,
+                this.cType,
+                this.cSign,
+                this.cPrefix,
+                this.cActive});
+            this.dgvSets.Location = new Point(12, 12);
+            this.dgvSets.MultiSelect = false;
+            this.dgvSets.Name = "dgvSets";
+            this.dgvSets.Size = new Size(576, 226);
+            this.dgvSets.TabIndex = 0;
+            // 
+            // cName
+            // 
+            this.cName.DataPropertyName = "Name";
+            this.cName.HeaderText = "Name";
+            this.cName.Name = "cName";
+            // 
+            // cType
+            // 
+            this.cType.DataPropertyName = "Type";
+            this.cType.HeaderText = "Type";
+            this.cType.Name = "cType";
+            this.cType.ValueType = typeof(GameObjects);
+            // 
+            // cSign
+            // 
+            this.cSign.DataPropertyName = "Sign";
+            this.cSign.DefaultCellStyle.DataSourceNullValue = null;
+            this.cSign.HeaderText = "Sign";
+            this.cSign.Name = "cSign";
+            // 
+            // cPrefix
+            // 
+            this.cPrefix.DataPropertyName = "Prefix";
+            this.cPrefix.HeaderText = "Filename Prefix";
+            this.cPrefix.Name = "cPrefix";
+            // 
+            // cActive
+            // 
+            this.cActive.DataPropertyName = "Active";
+            this.cActive.HeaderText = "Active";
+            this.cActive.Name = "cActive";
+            // 
+            // button1
+            // 
+            this.button1.Anchor = AnchorStyles.Bottom;
+            this.button1.DialogResult = DialogResult.OK;
+            this.button1.Location = new Point(248, 256);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(103, 33);
+            this.button1.TabIndex = 1;
+            this.button1.Text = "OK";
+            this.button1.UseVisualStyleBackColor = true;
+            // 
+            // frmSets
+            // 
+            this.AcceptButton = this.button1;
+            this.AutoScaleDimensions = new SizeF(8F, 16F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(600, 301);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.dgvSets);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmSets";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Sets";
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSets)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Warlords3;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace W3Editor.Tests
+{
+    /// <summary>
+    /// Each test works in a new temporary folder, which is also the current folder, with an empty
+    /// cache.
+    /// </summary>
+    public abstract class EditorTest : IDisposable
+    {
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        protected EditorTest()
+        {
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            W3Data.LoadCache();
+            W3Data.WorkingDirectory = dir;
+            W3Data.Progress += IgnoreProgress;
+        }
+
+        static void IgnoreProgress(W3Data.ProgressChangedEventArgs e) { }
+
+        public void Dispose()
+        {
+            W3Data.Progress -= IgnoreProgress;
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(dir, true);
+        }
+    }
+}
