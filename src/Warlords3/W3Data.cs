@@ -509,8 +509,8 @@ namespace Warlords3 {
 		}
 
 		public static void SaveObject(W3Cache w3object) {
-			// States ordered after Edited are not real files on disk, so saving one is refused.
-			if(w3object.State > ObjectState.Edited)
+			// Phantoms are not real files on disk, so saving one is refused.
+			if((w3object.State & ObjectState.Phantom) != 0)
 				throw new Exception("Trying to save phantom object!");
 			if(w3object.State != ObjectState.Added) {
 				string fNameOld = Path.GetFileNameWithoutExtension(w3object.File);
@@ -729,11 +729,11 @@ namespace Warlords3 {
 		public static string ReadString(this BinaryReader reader, byte bytesCount) {
 			var chars = reader.ReadChars(bytesCount);
 			int ix = Array.IndexOf(chars, '\0');
-			// The field is read as characters, so a non-terminated field keeps all 9.
-			if(ix > 0) { // 1-8 symbols
+			// The field is read as characters, so a non-terminated field keeps its full width.
+			if(ix > 0) { // 1 to width-1 symbols
 				return new string(chars, 0, ix);
-			} else if(ix == -1) { // 9 symbols
-				return new string(chars, 0, 9);
+			} else if(ix == -1) { // full width
+				return new string(chars);
 			} else { // empty string
 				return "";
 			}
