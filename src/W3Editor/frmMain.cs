@@ -32,6 +32,19 @@ namespace W3Editor
             this.Text = (W3Data.WorkingDirectory != "") ? "Lanleza's Darklords Editor 1.0 beta" + " [" + Path.GetDirectoryName(W3Data.WorkingDirectory) + "]" : editorName;
             data = frmLoading.LoadData();
 
+            // The data is bound before layout and sorting are restored, so the saved sorting
+            // orders the rows that are shown.
+            dgvUnits.DataSource = data.Units;
+            data.Units.ListFiltering += ListFiltering;
+            dgvSpells.DataSource = data.Spells;
+            data.Spells.ListFiltering += ListFiltering;
+            dgvHeroes.DataSource = data.Heroes;
+            data.Heroes.ListFiltering += ListFiltering;
+            dgvSites.DataSource = data.Sites;
+            data.Sites.ListFiltering += ListFiltering;
+            dgvItems.DataSource = data.Items;
+            data.Items.ListFiltering += ListFiltering;
+
             // It's too early to do it any other way.
             if (settings.gridColumns != null)
             {
@@ -69,18 +82,6 @@ namespace W3Editor
                 }
             }
 
-            // Layout and sorting are restored before the data is bound, so the saved order and
-            // widths are already in place when rows appear.
-            dgvUnits.DataSource = data.Units;
-            data.Units.ListFiltering += ListFiltering;
-            dgvSpells.DataSource = data.Spells;
-            data.Spells.ListFiltering += ListFiltering;
-            dgvHeroes.DataSource = data.Heroes;
-            data.Heroes.ListFiltering += ListFiltering;
-            dgvSites.DataSource = data.Sites;
-            data.Sites.ListFiltering += ListFiltering;
-            dgvItems.DataSource = data.Items;
-            data.Items.ListFiltering += ListFiltering;
             data.PreloadPhantoms();
 
             // Filtrate runs only when at least one set is inactive. With every set active,
