@@ -36,12 +36,12 @@ namespace MyControls
 
         /// <summary>
         /// The editing control hands back the chosen value, which is converted to the type of the
-        /// bound property.
+        /// value it replaces.
         /// </summary>
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
             TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            return Convert.ChangeType(formattedValue, ValueType);
+            return Convert.ChangeType(formattedValue, Value != null ? Value.GetType() : ValueType);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Warlords3;
 
@@ -24,7 +25,7 @@ namespace W3Editor
         public frmSets(List<GameSet> sets)
         {
             InitializeComponent();
-            cType.Items.AddRange(GameObjects.Unit, GameObjects.Spell, GameObjects.Hero, GameObjects.Item, GameObjects.Site);
+            cType.Items.AddRange(Enum.GetValues(typeof(GameObjects)).Cast<object>().ToArray());
             dgvSets.DataSource = new BindingList<GameSet>(sets);
         }
 
