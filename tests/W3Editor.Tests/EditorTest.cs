@@ -29,6 +29,7 @@ namespace W3Editor.Tests
         public void Dispose()
         {
             W3Data.Progress -= IgnoreProgress;
+            Forms.Reset();
             Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(dir, true);
         }
