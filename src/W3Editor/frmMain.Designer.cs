@@ -266,6 +266,7 @@ namespace W3Editor
             this.clmnSpellPowers.HeaderText = "Powers";
             this.clmnSpellPowers.Name = "clmnSpellPowers";
             this.clmnSpellPowers.ReadOnly = true;
+            this.clmnSpellPowers.ValueType = typeof(Warlords3.W3ObjectCollection<Warlords3.Power>);
             this.clmnSpellPowers.Width = 252;
             // 
             // manaDataGridViewTextBoxColumn
@@ -572,6 +573,7 @@ namespace W3Editor
             this.power1DataGridViewTextBoxColumn.HeaderText = "Power 1";
             this.power1DataGridViewTextBoxColumn.Name = "power1DataGridViewTextBoxColumn";
             this.power1DataGridViewTextBoxColumn.ReadOnly = true;
+            this.power1DataGridViewTextBoxColumn.ValueType = typeof(Warlords3.Power);
             // 
             // power2DataGridViewTextBoxColumn
             // 
@@ -579,6 +581,7 @@ namespace W3Editor
             this.power2DataGridViewTextBoxColumn.HeaderText = "Power 2";
             this.power2DataGridViewTextBoxColumn.Name = "power2DataGridViewTextBoxColumn";
             this.power2DataGridViewTextBoxColumn.ReadOnly = true;
+            this.power2DataGridViewTextBoxColumn.ValueType = typeof(Warlords3.Power);
             // 
             // classDataGridViewTextBoxColumn
             // 
@@ -807,6 +810,7 @@ namespace W3Editor
             this.powerDataGridViewTextBoxColumn.HeaderText = "Power";
             this.powerDataGridViewTextBoxColumn.Name = "powerDataGridViewTextBoxColumn";
             this.powerDataGridViewTextBoxColumn.ReadOnly = true;
+            this.powerDataGridViewTextBoxColumn.ValueType = typeof(Warlords3.Power);
             // 
             // signDataGridViewTextBoxColumn
             // 
@@ -915,6 +919,7 @@ namespace W3Editor
             this.powerDataGridViewTextBoxColumn1.HeaderText = "Power";
             this.powerDataGridViewTextBoxColumn1.Name = "powerDataGridViewTextBoxColumn1";
             this.powerDataGridViewTextBoxColumn1.ReadOnly = true;
+            this.powerDataGridViewTextBoxColumn1.ValueType = typeof(Warlords3.Power);
             // 
             // regularAnimationOperationalDataGridViewCheckBoxColumn
             // 
