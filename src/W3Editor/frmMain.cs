@@ -247,7 +247,7 @@ namespace W3Editor
         {
             if (fbdWorkingDir.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (fbdWorkingDir.SelectedPath == W3Data.WorkingDirectory)
+                if (fbdWorkingDir.SelectedPath.TrimEnd(Path.DirectorySeparatorChar) == W3Data.WorkingDirectory.TrimEnd(Path.DirectorySeparatorChar))
                     return;
 
                 var dir = fbdWorkingDir.SelectedPath;

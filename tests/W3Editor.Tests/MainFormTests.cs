@@ -30,6 +30,7 @@ namespace W3Editor.Tests
             var spell = new Spell { Name = "Call Bears", FName = "BEARS" };
             spell.Powers.Add(Power.Create(22, 1, 2, "BEAR"));
             spell.Save();
+            W3Data.WorkingDirectory = other;
             var main = Forms.Start();
             frmLoading loading = null;
             Forms.Answer<frmLoading>(f => loading = f);
@@ -42,6 +43,14 @@ namespace W3Editor.Tests
             Assert.Equal(ObjectState.Cached, ogre.State);
             Assert.Equal(new[] { "Displaying loaded data...", "100" }, new[] { loading.Get<Label>("lbLoading").Text, loading.Get<PercentBar>("pbLoad").Progress.ToString() });
             Assert.Equal(dir, main.Get<EditorSettings>("settings").RecentHistory[0]);
+
+            var units = main.Get<DataGridView>("dgvUnits");
+            units.Rows[0].Cells["costDataGridViewTextBoxColumn"].Value = 999;
+            Forms.Press("OK");
+            main.Get<ToolStripMenuItem>("miSetWorkDir").PerformClick();
+            var wolves = (Unit)units.Rows[0].DataBoundItem;
+            Assert.Equal(new object[] { 999, ObjectState.Edited }, new object[] { wolves.Cost, wolves.State });
+            Forms.Press("Yes");
             main.Close();
         }
 
