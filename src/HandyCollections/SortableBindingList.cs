@@ -48,6 +48,8 @@ namespace HandyCollections
 			}
 
 			isSorting = false;
+			// The inner list was reordered without events, so bound views are told to read it again.
+			ResetBindings();
 		}
 	}
 

@@ -26,11 +26,14 @@ namespace W3Editor.Tests
             list.Add(new Unit { FName = "B", Description = "x", CombatBonus = "Hills +2", Power = "Flight" });
             list.Add(new Unit { FName = "A", Description = null, CombatBonus = "Hills +1", Power = "Hits +1" });
             list.Add(new Unit { FName = "C", Description = "y", CombatBonus = "City +5", Power = "Speed" });
+            int resets = 0;
+            list.ListChanged += (s, e) => resets += e.ListChangedType == ListChangedType.Reset ? 1 : 0;
 
             Assert.Equal(new[] { "A", "B", "C" }, Sorted(list, "Description", ListSortDirection.Ascending));
             Assert.Equal(new[] { "C", "B", "A" }, Sorted(list, "Description", ListSortDirection.Descending));
             Assert.Equal(new[] { "C", "A", "B" }, Sorted(list, "CombatBonus", ListSortDirection.Ascending));
             Assert.Equal(new[] { "C", "A", "B" }, Sorted(list, "Power", ListSortDirection.Descending));
+            Assert.Equal(4, resets);
         }
 
         [Fact]
