@@ -68,9 +68,13 @@ namespace MyControls
             PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
             Image picture = formattedValue as Image;
             if (picture != null)
+            {
                 graphics.DrawImageUnscaled(picture,
                     cellBounds.Left + (cellBounds.Width - picture.Width) / 2,
                     cellBounds.Top + (cellBounds.Height - picture.Height) / 2);
+                // GetFormattedValue cut this picture for this paint alone.
+                picture.Dispose();
+            }
         }
     }
 

@@ -38,11 +38,14 @@ namespace MyControls {
 		}
 
 		/// <summary>
-		/// Recomputes the grid only when there is a picture. Partial edge cells are dropped. For
-		/// example, a 100x70 sheet with 32x32 cells gives 3 per row, 2 rows, 6 items.
+		/// Recomputes the grid from the picture; without one there are no items. Partial edge cells
+		/// are dropped. For example, a 100x70 sheet with 32x32 cells gives 3 per row, 2 rows, 6 items.
 		/// </summary>
 		void OnChange() {
-			if(picture == null) return;
+			if(picture == null) {
+				itemsPerRow = rowsNum = totalItems = 0;
+				return;
+			}
 			itemsPerRow = picture.Width / itemSize.Width;
 			rowsNum = picture.Height / itemSize.Height;
 			totalItems = itemsPerRow * rowsNum;

@@ -56,6 +56,7 @@ namespace MyControls
             e.Graphics.DrawImageUnscaled(img, 
                 e.Bounds.Left + (e.Bounds.Width - atlas.ItemSize.Width) / 2, 
                 e.Bounds.Top + (e.Bounds.Height - atlas.ItemSize.Height) / 2);
+            img.Dispose();
             base.OnDrawItem(e);
         }
 

@@ -102,6 +102,8 @@ namespace W3Editor.Tests
             Assert.Equal(6, atlas.Count);
             Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(5, 5).ToArgb());
             Assert.Equal(0, ((Bitmap)atlas.GetPictureByIndex(3)).GetPixel(5, 5).A);
+            atlas.Picture = null;
+            Assert.Equal(0, atlas.Count);
         }
     }
 }
