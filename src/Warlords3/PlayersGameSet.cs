@@ -45,8 +45,9 @@ namespace Warlords3
 		/// unused slot.
 		/// </summary>
 		public PlayersGameSet(string fileName, string WorkingDirectory)
+			: base(fileName)
 		{
-			System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+			System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 			System.IO.BinaryReader br = new System.IO.BinaryReader(fs, System.Text.Encoding.ASCII);
 
 			StackLimit = br.ReadUInt16();

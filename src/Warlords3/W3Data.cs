@@ -424,9 +424,13 @@ namespace Warlords3 {
 				Class = PowerType.Simple,
 				ValidFor = GameObjects.Spell
 			});
-			// Runs last so the power table exists before cached objects are deserialized. A load
-			// failure here escapes from the type initializer.
-			LoadCache();
+			// Runs last so the power table exists before cached objects are deserialized.
+			try {
+				LoadCache();
+			} catch {
+				// A broken cache file must not break the type initializer: LoadCache has already
+				// reset the cache to an empty list.
+			}
 		}
 
 		public static FilteredList<T, W3Cache> LoadObjects<T>(string directory) where T : W3Cache, new() {
@@ -434,9 +438,8 @@ namespace Warlords3 {
 
 			string pct = "Caching " + attr.PluralName + "...";
 			UnloadObjects<T>();
-			// Throws if no Progress handler is attached, because progress is invoked without a
-			// null check.
-			progress(new ProgressChangedEventArgs(pct, 0));
+			// Progress is reported only to the handlers that are attached, if any.
+			progress?.Invoke(new ProgressChangedEventArgs(pct, 0));
 
 			if(Directory.Exists(directory)) {
 				string[] files = Directory.GetFiles(directory, "*." + attr.FileExtension);
@@ -449,10 +452,10 @@ namespace Warlords3 {
 					current++;
 					// Percent rises by file count. For example, 3 of 8 files gives 300/8 = 37.
 					// count is never zero inside this loop.
-					progress(new ProgressChangedEventArgs(pct, (byte)((current * 100) / count)));
+					progress?.Invoke(new ProgressChangedEventArgs(pct, (byte)((current * 100) / count)));
 				}
 
-				progress(new ProgressChangedEventArgs(pct, 100));
+				progress?.Invoke(new ProgressChangedEventArgs(pct, 100));
 			}
 
 			FilteredList<T, W3Cache> l = new FilteredList<T, W3Cache>(cache);

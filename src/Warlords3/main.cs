@@ -125,7 +125,7 @@ namespace Warlords3
 		public Item(string fileName)
 			: base(fileName)
 		{
-			System.IO.FileStream file = new FileStream(fileName, FileMode.Open);
+			System.IO.FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			System.IO.BinaryReader br = new BinaryReader(file, Encoding.ASCII);
 
 			Name = W3Data.ReadString(br, NameLength);
@@ -207,7 +207,7 @@ namespace Warlords3
 		public Site(string fileName)
 			: base(fileName)
 		{
-			System.IO.FileStream file = new FileStream(fileName, FileMode.Open);
+			System.IO.FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			System.IO.BinaryReader br = new BinaryReader(file, Encoding.ASCII);
 
 			Name = W3Data.ReadString(br, NameLength);
@@ -289,11 +289,12 @@ namespace Warlords3
 
 			try
 			{
-				file = new FileStream(fileNameMale, FileMode.Open);
+				file = new FileStream(fileNameMale, FileMode.Open, FileAccess.Read);
 
 				System.Drawing.Bitmap srcBmp = PCXReaderLib.PCXReader.Read(file);
 				// Site sheets are copied from their top-left corner, unlike unit and hero sheets.
 				g.DrawImage(srcBmp, new System.Drawing.Rectangle(0, 0, 48, 48), 0, 0, 48, 48, System.Drawing.GraphicsUnit.Pixel);
+				srcBmp.Dispose();
 			}
 			catch
 			{
@@ -375,7 +376,7 @@ namespace Warlords3
 		public Unit(string fileName)
 			: base(fileName)
 		{
-			System.IO.FileStream file = new FileStream(fileName, FileMode.Open);
+			System.IO.FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			System.IO.BinaryReader br = new BinaryReader(file, Encoding.ASCII);
 
 			Name = W3Data.ReadString(br, NameLength);
@@ -507,13 +508,14 @@ namespace Warlords3
 
 			try
 			{
-				file = new FileStream(fileNameMale, FileMode.Open);
+				file = new FileStream(fileNameMale, FileMode.Open, FileAccess.Read);
 
 				System.Drawing.Bitmap srcBmp = PCXReaderLib.PCXReader.Read(file);
 				// The sprite sheet's 48x48 picture starts at (1,161), and the pixel at that corner
 				// is taken as the background colour to make transparent instead of fuchsia.
 				transparent = srcBmp.GetPixel(1, 161);
 				g.DrawImage(srcBmp, new System.Drawing.Rectangle(0, 0, 48, 48), 1, 161, 48, 48, System.Drawing.GraphicsUnit.Pixel);
+				srcBmp.Dispose();
 			}
 			catch
 			{
@@ -615,7 +617,7 @@ namespace Warlords3
 			: base(fileName)
 		{
 			FName = System.IO.Path.GetFileNameWithoutExtension(fileName);
-			FileStream fs = new FileStream(fileName, FileMode.Open);
+			FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			BinaryReader br = new BinaryReader(fs, Encoding.ASCII);
 
 			Name = W3Data.ReadString(br, NameFieldLength);
@@ -786,7 +788,7 @@ namespace Warlords3
 			: base(fileName)
 		{
 			Init();
-			FileStream file = new FileStream(fileName, FileMode.Open);
+			FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			BinaryReader br = new BinaryReader(file, Encoding.ASCII);
 
 			Name = W3Data.ReadString(br, NameFieldLength);
@@ -925,7 +927,7 @@ namespace Warlords3
 			{
 				try
 				{
-					file = new FileStream(fileNames[i], FileMode.Open);
+					file = new FileStream(fileNames[i], FileMode.Open, FileAccess.Read);
 
 					System.Drawing.Bitmap srcBmp = PCXReaderLib.PCXReader.Read(file);
 					// Each sheet's corner pixel at (1,161) replaces the transparent colour, so the
@@ -940,6 +942,7 @@ namespace Warlords3
 							48, 48), 1,
 							161,
 							48, 48, System.Drawing.GraphicsUnit.Pixel);
+					srcBmp.Dispose();
 				}
 				catch
 				{

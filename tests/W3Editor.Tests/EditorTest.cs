@@ -21,14 +21,10 @@ namespace W3Editor.Tests
             Directory.SetCurrentDirectory(dir);
             W3Data.LoadCache();
             W3Data.WorkingDirectory = dir;
-            W3Data.Progress += IgnoreProgress;
         }
-
-        static void IgnoreProgress(W3Data.ProgressChangedEventArgs e) { }
 
         public void Dispose()
         {
-            W3Data.Progress -= IgnoreProgress;
             Forms.Reset();
             Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(dir, true);

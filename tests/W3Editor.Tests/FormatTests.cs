@@ -115,8 +115,11 @@ namespace W3Editor.Tests
                     writer.WriteString(slot);
             }
 
-            var set = new PlayersGameSet(path, dir);
+            PlayersGameSet set;
+            using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                set = new PlayersGameSet(path, dir);
 
+            Assert.Equal(new object[] { path, ObjectState.Unchanged }, new object[] { set.File, set.State });
             Assert.Equal(new object[] { 8, true, false, 1500, ManaType.Gray, 40, 10, "Humans" },
                 new object[] { set.StackLimit, set.HireMercenaries, set.SellItems, set.Money, set.Mana, set.MaxMana, set.StartMana, set.ToString() });
             Assert.Equal(new[] { "ARCHERS", "KNIGHTS" }, set.Regulars.Select(u => u.Name));

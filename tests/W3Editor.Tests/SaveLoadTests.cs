@@ -30,11 +30,14 @@ namespace W3Editor.Tests
             new Item { Name = "Sword", FName = "SWORD", Description = "Sharp", ImageIndex = 8, Class = 2, Sign = 1, Cost = 50, Power1 = "Strength +1", Power2 = "Bless" }.Save();
             new Site { Name = "Temple", FName = "TEMPLE", Power = "Morale +1", RegularAnimationOperational = true, Sign = 3 }.Save();
 
+            // Another program reading the files at the same time leaves them readable.
+            var readers = Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => File.Open(f, FileMode.Open, FileAccess.Read, FileShare.Read)).ToList();
             var units = W3Data.LoadObjects<Unit>(W3Data.ARMYdirectory);
             var spells = W3Data.LoadObjects<Spell>(W3Data.SPELLdirectory);
             var h = W3Data.LoadObjects<Hero>(W3Data.HEROdirectory).Single();
             var i = W3Data.LoadObjects<Item>(W3Data.ITEMdirectory).Single();
             var s = W3Data.LoadObjects<Site>(W3Data.SITEdirectory).Single();
+            readers.ForEach(r => r.Close());
             var u = units.Single(x => x.FName == "DWARVES");
 
             Assert.Equal(new object[] { "Dwarves", "Short", 1, 4, 12, 2, 2, 3, 4, Race.Dwarf | Race.Human, MoveBonus.Hills | MoveBonus.Dungeon, "Hills +2", 120, 300, "Fortify +1", (byte)5, MoveSound.March, Direction.East, 2 },

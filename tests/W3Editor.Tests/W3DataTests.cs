@@ -40,5 +40,25 @@ namespace W3Editor.Tests
             Assert.Equal(new[] { new string('L', 32), "Knight", "" }, loaded.Levels.Take(3).Select(l => l.LevelNameM));
             Assert.Equal("Dwarven Warriors", W3Data.LoadObjects<Unit>(W3Data.ARMYdirectory).Single().Name);
         }
+
+        [Fact]
+        public void ABrokenCacheFileGivesAnEmptyCacheAtStart()
+        {
+            File.WriteAllText(Path.Combine(dir, "Cache.bin"), "broken");
+            var start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                start.DoCallBack(CacheIsEmpty);
+            }
+            finally
+            {
+                AppDomain.Unload(start);
+            }
+        }
+
+        static void CacheIsEmpty()
+        {
+            Assert.Empty(W3Data.GetCachedObjects<W3Cache>());
+        }
     }
 }
