@@ -18,12 +18,13 @@ namespace W3Editor
             {
                 Text = "Edit abilities for " + hero.Name + " hero"
             };
-            if (frm.ShowDialog() == DialogResult.OK)
-            {
-                hero.Abilities.Clear();
-                hero.Abilities.AddRange(collection);
-                return true;
-            }
+            using (frm)
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    hero.Abilities.Clear();
+                    hero.Abilities.AddRange(collection);
+                    return true;
+                }
             return false;
         }
 

@@ -29,12 +29,13 @@ namespace W3Editor
             {
                 Text = "Edit levels for " + hero.Name + " hero"
             };
-            if (frm.ShowDialog() == DialogResult.OK)
-            {
-                hero.Levels.Clear();
-                hero.Levels.AddRange(collection);
-                return true;
-            }
+            using (frm)
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    hero.Levels.Clear();
+                    hero.Levels.AddRange(collection);
+                    return true;
+                }
             return false;
         }
 

@@ -17,7 +17,8 @@ namespace W3Editor
         public static EditorData LoadData()
         {
             frmLoading frm = new frmLoading();
-            frm.ShowDialog();
+            using (frm)
+                frm.ShowDialog();
             return frm.data;
         }
 

@@ -124,18 +124,19 @@ namespace W3Editor
 
         #region Handling general events
         /// <summary>
-        /// Settings.bin is read from the current working directory but written next to the
-        /// executable on close. These are the same only when the editor starts from its own folder.
+        /// Settings.bin is read from next to the executable, where it is written on close, so the
+        /// settings come back whichever folder the editor starts from.
         /// </summary>
         private void frmMain_Load(object sender, EventArgs e)
         {
+            string settingsPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin");
             // Settings may be null after deserialization if version changed
-            if (File.Exists("Settings.bin"))
+            if (File.Exists(settingsPath))
             {
                 FileStream fs = null;
                 try
                 {
-                    fs = new FileStream("Settings.bin", FileMode.Open);
+                    fs = new FileStream(settingsPath, FileMode.Open);
                     BinaryFormatter b = new BinaryFormatter();
                     settings = (EditorSettings)b.Deserialize(fs);
                 }
@@ -212,7 +213,8 @@ namespace W3Editor
             }
             finally
             {
-                s.Close();
+                if (s != null)
+                    s.Close();
             }
         }
 
@@ -238,8 +240,8 @@ namespace W3Editor
             }
             else
             {
-                var sw = new frmSaveChanges();
-                sw.ShowDialog();
+                using (var sw = new frmSaveChanges())
+                    sw.ShowDialog();
             }
         }
 
@@ -362,8 +364,8 @@ namespace W3Editor
 
         private void miSets_Click(object sender, EventArgs e)
         {
-            var ss = new frmSets(settings.sets);
-            ss.ShowDialog();
+            using (var ss = new frmSets(settings.sets))
+                ss.ShowDialog();
             data.Filtrate();
         }
         #endregion 'Displayed Sets' menu
@@ -394,8 +396,8 @@ namespace W3Editor
             var dgv = (sender as DataGridView);
             if (e.KeyData == Keys.Delete)
             {
-                // MultiSelect is off, so at most one row is selected.
-                if (dgv.SelectedRows.Count == 0) return;
+                // MultiSelect is off, so at most one row is selected; the new row has no item.
+                if (dgv.SelectedRows.Count == 0 || dgv.SelectedRows[0].DataBoundItem == null) return;
                 var item = (W3Cache)dgv.SelectedRows[0].DataBoundItem;
                 // Added items have no stored counterpart and are removed outright. Others are only
                 // marked Deleted and filtered out, so the deletion can still be saved.

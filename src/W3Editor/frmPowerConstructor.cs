@@ -271,12 +271,13 @@ namespace W3Editor
 
 			// With no W3Cache selected, for example when the designer's placeholder strings are
 			// still in the list, the object name becomes "".
-			if (temp.ShowDialog() == DialogResult.OK)
-				return Power.Create(((KeyValuePair<int, PowerTypeInfo>)temp.cbPowerType.SelectedItem).Key,
-					(int)temp.udValue1.Value, (int)temp.udValue2.Value,
-					(temp.cbObject.SelectedItem as W3Cache)?.FName ?? "");
-			else
-				return current;
+			using (temp)
+				if (temp.ShowDialog() == DialogResult.OK)
+					return Power.Create(((KeyValuePair<int, PowerTypeInfo>)temp.cbPowerType.SelectedItem).Key,
+						(int)temp.udValue1.Value, (int)temp.udValue2.Value,
+						(temp.cbObject.SelectedItem as W3Cache)?.FName ?? "");
+				else
+					return current;
 		}
 
 		public frmPowerConstructor(GameObjects objectType)
@@ -323,7 +324,11 @@ namespace W3Editor
 				SetVisibility(true, lbValue1, udValue1);
 			}
 			else if (pType == PowerType.Summon)
+			{
 				setObjectVisible(true);
+				// The second value caps the first again, as it does when it changes.
+				udValue2_ValueChanged(sender, e);
+			}
 			else if (pType == PowerType.Spell)
 			{
 				setObjectVisible(false);

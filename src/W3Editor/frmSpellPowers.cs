@@ -22,12 +22,13 @@ namespace W3Editor
             {
                 Text = "Edit powers for " + spell.Name + " spell",
             };
-            if (frm.ShowDialog() == DialogResult.OK)
-            {
-                spell.Powers.Clear();
-                spell.Powers.AddRange(collection);
-                return true;
-            }
+            using (frm)
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    spell.Powers.Clear();
+                    spell.Powers.AddRange(collection);
+                    return true;
+                }
             return false;
         }
 
@@ -75,9 +76,9 @@ namespace W3Editor
         private void dgvPowers_KeyDown(object sender, KeyEventArgs e)
         {
             // The power cell is read-only, so F2 or a double-click, which comes here, is the way
-            // to edit it. Empty cells are ignored.
+            // to edit it, also on the empty new row. Nothing happens without a current cell.
             if (e.KeyCode == Keys.F2)
-                if (dgvPowers.CurrentCell.Value != null)
+                if (dgvPowers.CurrentCell != null)
                 {
                     // Falls back to Power.None when the row has no PowerContainer.
                     PowerContainer container = dgvPowers.CurrentRow.DataBoundItem as PowerContainer ?? new PowerContainer(Power.None);

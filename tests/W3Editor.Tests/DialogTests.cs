@@ -89,6 +89,8 @@ namespace W3Editor.Tests
                 allowNew[0] = bs.AllowNew;
                 bs.AddNew();
                 allowNew[1] = bs.AllowNew;
+                powers.CurrentCell = null;
+                f.Call("dgvPowers_KeyDown", powers, new KeyEventArgs(Keys.F2));
                 powers.CurrentCell = powers.Rows[3].Cells[0];
                 Forms.Answer<frmPowerConstructor>(p => Choose(p, 58));
                 f.Call("dgvPowers_KeyDown", powers, new KeyEventArgs(Keys.F2));

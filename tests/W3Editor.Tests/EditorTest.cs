@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Warlords3;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace W3Editor.Tests
 {
     /// <summary>
     /// Each test works in a new temporary folder, which is also the current folder, with an empty
-    /// cache.
+    /// cache and no saved settings.
     /// </summary>
     public abstract class EditorTest : IDisposable
     {
@@ -19,6 +20,7 @@ namespace W3Editor.Tests
         {
             Directory.CreateDirectory(dir);
             Directory.SetCurrentDirectory(dir);
+            File.Delete(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin"));
             W3Data.LoadCache();
             W3Data.WorkingDirectory = dir;
         }

@@ -200,8 +200,6 @@ namespace W3Editor.Tests
             main.Close();
             Assert.False(File.Exists(Path.Combine(dir, "Cache.bin")));
 
-            var saved = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin");
-            File.Move(saved, Path.Combine(dir, "Settings.bin"));
             W3Data.WorkingDirectory = Path.GetTempPath();
             main = Forms.Start();
             grid = main.Get<DataGridView>("dgvUnits");
@@ -210,7 +208,6 @@ namespace W3Editor.Tests
                 new object[] { grid.Columns["raceDataGridViewTextBoxColumn"].Visible, grid.Columns["costDataGridViewTextBoxColumn"].Width, grid.SortOrder, main.Get<EditorSettings>("settings").sets.Single().Name });
             main.Close();
             Assert.True(File.Exists(Path.Combine(dir, "Cache.bin")));
-            File.Delete(saved);
         }
 
         [Fact]
