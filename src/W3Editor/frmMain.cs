@@ -19,6 +19,8 @@ namespace W3Editor
     public partial class frmMain : Form
     {
         private const string editorName = "Lanleza's Darklords Editor 1.0 beta";
+        // Read at start and written on close, beside the executable.
+        private static readonly string settingsPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin");
 
         private EditorData data;
         private EditorSettings settings;
@@ -129,7 +131,6 @@ namespace W3Editor
         /// </summary>
         private void frmMain_Load(object sender, EventArgs e)
         {
-            string settingsPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin");
             // Settings may be null after deserialization if version changed
             if (File.Exists(settingsPath))
             {
@@ -202,8 +203,7 @@ namespace W3Editor
 
                 {
                     IFormatter formatter = new BinaryFormatter();
-                    s = new FileStream(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Settings.bin"),
-                      FileMode.Create);
+                    s = new FileStream(settingsPath, FileMode.Create);
                     formatter.Serialize(s, settings);
                 }
             }
