@@ -29,7 +29,7 @@ namespace W3Editor
 
         #region Event Handlers
 
-        private void frmSplash_Shown(object sender, EventArgs e)
+        private void frmLoading_Shown(object sender, EventArgs e)
         {
             // Loading starts on Shown so the form is visible before progress arrives. The work
             // runs on a pool thread so the UI keeps painting.
@@ -48,10 +48,10 @@ namespace W3Editor
         {
             // Progress is raised on the loading thread, so controls are touched only through
             // Invoke. Invoke waits until the update is done.
-            Invoke(new Meth(() =>
+            Invoke(new MethodInvoker(() =>
                 {
                     lbLoading.Text = e.Task;
-                    pbLoad.Progress = (int)e.Percent;
+                    pbLoad.Progress = e.Percent;
                 }));
         }
 
@@ -66,13 +66,13 @@ namespace W3Editor
             data.Sites = W3Data.LoadObjects<Site>(W3Data.SITEdirectory);
             data.Items = W3Data.LoadObjects<Item>(W3Data.ITEMdirectory);
 
-            Invoke(new Meth(() =>
+            Invoke(new MethodInvoker(() =>
                 {
                     lbLoading.Text = "Displaying loaded data...";
                     pbLoad.Progress = 100;
                 }));
             System.Threading.Thread.Sleep(1);
-            Invoke(new Meth(() =>
+            Invoke(new MethodInvoker(() =>
                 {
                     Close();
                 }));
@@ -81,8 +81,6 @@ namespace W3Editor
             // form.
             W3Data.Progress -= W3Data_Progress;
         }
-
-        private delegate void Meth();
 
         protected override void Dispose(bool disposing)
         {
@@ -140,7 +138,7 @@ namespace W3Editor
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Lanleza's Darklords Editor 1.0 beta";
-            this.Shown += new EventHandler(this.frmSplash_Shown);
+            this.Shown += new EventHandler(this.frmLoading_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
