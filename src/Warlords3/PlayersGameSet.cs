@@ -67,12 +67,12 @@ namespace Warlords3
 			ReadUnits(br, regulars, 8, WorkingDirectory);
 			ReadUnits(br, allies, 4, WorkingDirectory);
 			ReadUnits(br, mercenaries, 3, WorkingDirectory);
-			Ship = W3Data.LoadObject<Unit>(W3Data.ReadString(br, 9));
+			Ship = W3Data.LoadObject<Unit>(W3Data.ReadString(br, W3Data.StringFieldLength));
 			string heroName;
 
 			for (int i = 0; i < 4; i++)
 			{
-				heroName = W3Data.ReadString(br, 9);
+				heroName = W3Data.ReadString(br, W3Data.StringFieldLength);
 				if (heroName != "")
 					heroes.Add(W3Data.LoadObject<Hero>(heroName));
 			}
@@ -90,7 +90,7 @@ namespace Warlords3
 			string unitName;
 			for (int i = 0; i < count; i++)
 			{
-				unitName = W3Data.ReadString(br, 9);
+				unitName = W3Data.ReadString(br, W3Data.StringFieldLength);
 				if (unitName != "")
 					units.Add(W3Data.LoadObject<Unit>(unitName));
 			}

@@ -27,31 +27,7 @@ namespace Warlords3 {
 		public const byte MaxRaces = 2;
 		public const byte MaxMoveBonuses = 4;
 
-		static ProgressEventHandler progress;
-		/// <summary>
-		/// Lock-free add and remove. The CompareExchange loop retries until no other thread has
-		/// replaced the handler in between.
-		/// </summary>
-		public static event ProgressEventHandler Progress {
-			add {
-				ProgressEventHandler prevHandler;
-				ProgressEventHandler curHandler = progress;
-				do {
-					prevHandler = curHandler;
-					ProgressEventHandler newHandler = (ProgressEventHandler)Delegate.Combine(prevHandler, value);
-					curHandler = System.Threading.Interlocked.CompareExchange(ref progress, newHandler, prevHandler);
-				} while(curHandler != prevHandler);
-			}
-			remove {
-				ProgressEventHandler prevHandler;
-				ProgressEventHandler curHandler = progress;
-				do {
-					prevHandler = curHandler;
-					ProgressEventHandler newHandler = (ProgressEventHandler)Delegate.Remove(prevHandler, value);
-					curHandler = System.Threading.Interlocked.CompareExchange(ref progress, newHandler, prevHandler);
-				} while(curHandler != prevHandler);
-			}
-		}
+		public static event ProgressEventHandler Progress;
 
 		public static readonly Dictionary<int, PowerTypeInfo> PowerTypes;
 		public static readonly Dictionary<Type, string> DataDirectories = new Dictionary<Type, string>();
@@ -436,10 +412,10 @@ namespace Warlords3 {
 		public static FilteredList<T, W3Cache> LoadObjects<T>(string directory) where T : W3Cache, new() {
 			W3EditorInfoAttribute attr = W3EditorInfoAttribute.Get(typeof(T));
 
-			string pct = "Caching " + attr.PluralName + "...";
+			string task = "Caching " + attr.PluralName + "...";
 			UnloadObjects<T>();
 			// Progress is reported only to the handlers that are attached, if any.
-			progress?.Invoke(new ProgressChangedEventArgs(pct, 0));
+			Progress?.Invoke(new ProgressChangedEventArgs(task, 0));
 
 			if(Directory.Exists(directory)) {
 				string[] files = Directory.GetFiles(directory, "*." + attr.FileExtension);
@@ -452,10 +428,10 @@ namespace Warlords3 {
 					current++;
 					// Percent rises by file count. For example, 3 of 8 files gives 300/8 = 37.
 					// count is never zero inside this loop.
-					progress?.Invoke(new ProgressChangedEventArgs(pct, (byte)((current * 100) / count)));
+					Progress?.Invoke(new ProgressChangedEventArgs(task, (byte)((current * 100) / count)));
 				}
 
-				progress?.Invoke(new ProgressChangedEventArgs(pct, 100));
+				Progress?.Invoke(new ProgressChangedEventArgs(task, 100));
 			}
 
 			FilteredList<T, W3Cache> l = new FilteredList<T, W3Cache>(cache);
@@ -679,8 +655,8 @@ namespace Warlords3 {
 		/// Fixed-width field, 9 bytes by default, padded with zeros. A longer string overflows the
 		/// buffer and CopyTo throws.
 		/// </summary>
-		public static void WriteString(this BinaryWriter writer, string str, int lenght = StringFieldLength) {
-			byte[] buffer = new byte[lenght];
+		public static void WriteString(this BinaryWriter writer, string str, int length = StringFieldLength) {
+			byte[] buffer = new byte[length];
 			byte[] data = System.Text.Encoding.ASCII.GetBytes(str ?? "");
 			data.CopyTo(buffer, 0);
 
@@ -745,7 +721,7 @@ namespace Warlords3 {
 		public static T ReadEnumValueFromStringField<T>(this BinaryReader reader) {
 			// An empty or unrecognised name maps to the enum's first value.
 			T _default = (T)Enum.GetValues(typeof(T)).GetValue(0);
-			string s = reader.ReadString(9);
+			string s = reader.ReadString(StringFieldLength);
 			if(s == "")
 				return _default;
 			try {
@@ -774,7 +750,7 @@ namespace Warlords3 {
 			UInt16 pwCode = reader.ReadUInt16();
 			UInt16 pwValue = reader.ReadUInt16();
 			UInt16 pwValue2 = reader.ReadUInt16();
-			string str = reader.ReadString(9);
+			string str = reader.ReadString(StringFieldLength);
 
 			if(obj == GameObjects.Hero || obj == GameObjects.Spell || obj == GameObjects.Item)
 				reader.ReadByte();

@@ -212,7 +212,7 @@ namespace Warlords3
 
 			Name = W3Data.ReadString(br, NameLength);
 			// The file-name field is 9 bytes, followed by one padding byte.
-			FName = W3Data.ReadString(br, 9);
+			FName = W3Data.ReadString(br, W3Data.StringFieldLength);
 			br.ReadByte();
 
 			this.Power = W3Data.ReadPower(br, GameObjects.Site);
@@ -234,7 +234,7 @@ namespace Warlords3
 			BinaryWriter bw = new BinaryWriter(file);
 
 			W3Data.WriteString(bw, Name, NameLength);
-			W3Data.WriteString(bw, FName, 9);
+			W3Data.WriteString(bw, FName, W3Data.StringFieldLength);
 			bw.Write((byte)0);
 
 			W3Data.WritePower(bw, this.Power, GameObjects.Site);
@@ -276,7 +276,7 @@ namespace Warlords3
 		{
 			// Unlike Save, no separator is added here, so the directory string must already end
 			// with one.
-			string fileNameMale = W3Data.DataDirectories[this.GetType()] + this.FName + ".PCX";
+			string fileName = W3Data.DataDirectories[this.GetType()] + this.FName + ".PCX";
 			System.IO.FileStream file = null;
 
 			// The bitmap is filled with fuchsia first, then made transparent, so areas not covered
@@ -289,7 +289,7 @@ namespace Warlords3
 
 			try
 			{
-				file = new FileStream(fileNameMale, FileMode.Open, FileAccess.Read);
+				file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 
 				System.Drawing.Bitmap srcBmp = PCXReaderLib.PCXReader.Read(file);
 				// Site sheets are copied from their top-left corner, unlike unit and hero sheets.
@@ -381,7 +381,7 @@ namespace Warlords3
 
 			Name = W3Data.ReadString(br, NameLength);
 			Description = W3Data.ReadString(br, DescriptionLength);
-			FName = W3Data.ReadString(br, 9);
+			FName = W3Data.ReadString(br, W3Data.StringFieldLength);
 
 			Medal = br.ReadByte();
 			Strength = br.ReadByte();
@@ -428,7 +428,7 @@ namespace Warlords3
 
 			W3Data.WriteString(bw, Name, NameLength);
 			W3Data.WriteString(bw, Description, DescriptionLength);
-			W3Data.WriteString(bw, FName, 9);
+			W3Data.WriteString(bw, FName, W3Data.StringFieldLength);
 
 			bw.Write((byte)Medal);
 			bw.Write((byte)Strength);
@@ -438,8 +438,8 @@ namespace Warlords3
 			bw.Write((byte)Upkeep);
 			bw.Write((byte)View);
 
-			W3Data.WriteEnumValues(bw, this.Race, 2);
-			W3Data.WriteEnumValues(bw, this.MoveBonus, 4);
+			W3Data.WriteEnumValues(bw, this.Race, W3Data.MaxRaces);
+			W3Data.WriteEnumValues(bw, this.MoveBonus, W3Data.MaxMoveBonuses);
 
 			W3Data.WriteEnumValues(bw, this.CombatBonus.Type, 1);
 			bw.Write((byte)this.CombatBonus.Value);
@@ -497,7 +497,7 @@ namespace Warlords3
 
 		public void LoadImage()
 		{
-			string fileNameMale = W3Data.DataDirectories[this.GetType()] + FName + ".PCX";
+			string fileName = W3Data.DataDirectories[this.GetType()] + FName + ".PCX";
 			System.IO.FileStream file = null;
 
 			unitImage = new System.Drawing.Bitmap(48, 48);
@@ -508,7 +508,7 @@ namespace Warlords3
 
 			try
 			{
-				file = new FileStream(fileNameMale, FileMode.Open, FileAccess.Read);
+				file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 
 				System.Drawing.Bitmap srcBmp = PCXReaderLib.PCXReader.Read(file);
 				// The sprite sheet's 48x48 picture starts at (1,161), and the pixel at that corner
@@ -563,10 +563,10 @@ namespace Warlords3
 				// Accepts "Type +N" or "-"; with "+" removed, split[1] holds the number. Any parse
 				// error, including a missing number, comes out as one generic exception.
 				string[] split = value.Split(new string[] { "+" }, StringSplitOptions.RemoveEmptyEntries);
-				string strongWord = split[0].Trim();
-				if (strongWord != "-")
+				string typeName = split[0].Trim();
+				if (typeName != "-")
 				{
-					CombatBonusType type = (CombatBonusType)Enum.Parse(typeof(CombatBonusType), strongWord, true);
+					CombatBonusType type = (CombatBonusType)Enum.Parse(typeof(CombatBonusType), typeName, true);
 					int val = int.Parse(split[1].Trim());
 					return new CombatBonus(type, val);
 				}
@@ -794,9 +794,9 @@ namespace Warlords3
 			Name = W3Data.ReadString(br, NameFieldLength);
 			FemaleName = W3Data.ReadString(br, NameFieldLength);
 			Description = W3Data.ReadString(br, DescriptionLength);
-			FName = W3Data.ReadString(br, 9);
-			W3Data.ReadString(br, 9);	// const, should be ("-")
-			W3Data.ReadString(br, 9);	// const, should be ("-")
+			FName = W3Data.ReadString(br, W3Data.StringFieldLength);
+			W3Data.ReadString(br, W3Data.StringFieldLength);	// const, should be ("-")
+			W3Data.ReadString(br, W3Data.StringFieldLength);	// const, should be ("-")
 			// Medal is stored with an offset of 50, so a stored byte of 53 loads as 3; Save adds
 			// the 50 back, so Medal must stay within -50..205 to fit in one byte.
 			Medal = br.ReadByte() - 50;
@@ -826,14 +826,12 @@ namespace Warlords3
 
 			// Only slots with a non-zero power code become abilities, so empty slots are dropped
 			// and the list is compacted.
-			int abilCount = 0;
 			for (int i = 0; i < 10; i++)
 			{
 				Power p = W3Data.ReadPower(br, GameObjects.Hero);
 				if (p.pwCode != 0)
 				{
 					abilities.Add(new Ability { Power = p });
-					abilCount++;
 				}
 			}
 			// All ten cost fields are always read to keep the stream position, but a cost is kept
@@ -1069,9 +1067,9 @@ namespace Warlords3
 			W3Data.WriteString(bw, Description, DescriptionLength);
 			// The FName field is written as it stands, while the next two 9-byte fields are
 			// rebuilt from the file name and suffixes.
-			W3Data.WriteString(bw, FName, 9);	// Запись именно FName, как используется в игре
-			W3Data.WriteString(bw, FNameMale, 9);
-			W3Data.WriteString(bw, FNameFemale, 9);
+			W3Data.WriteString(bw, FName, W3Data.StringFieldLength);	// Запись именно FName, как используется в игре
+			W3Data.WriteString(bw, FNameMale, W3Data.StringFieldLength);
+			W3Data.WriteString(bw, FNameFemale, W3Data.StringFieldLength);
 			// Reverses the load offset: Medal 3 is written as byte 53.
 			bw.Write((byte)(Medal + 50));
 			bw.Write((byte)Strength);
@@ -1079,7 +1077,7 @@ namespace Warlords3
 			bw.Write((byte)Hits);
 			bw.Write((byte)View);
 
-			W3Data.WriteEnumValues(bw, this.MoveBonus, 4);
+			W3Data.WriteEnumValues(bw, this.MoveBonus, W3Data.MaxMoveBonuses);
 
 			W3Data.WriteEnumValues(bw, this.CombatBonus.Type, 1);
 			bw.Write((ushort)this.CombatBonus.Value);
