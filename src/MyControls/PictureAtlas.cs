@@ -56,9 +56,9 @@ namespace MyControls {
 		public Image GetPictureByIndex(int idx) {
 			Rectangle destRect = new Rectangle(0, 0, itemSize.Width, itemSize.Height);
 			// Row-major index. With 3 per row, index 4 is row 1, column 1.
-			int vertOffset = idx / itemsPerRow;
-			int horSource = idx % itemsPerRow;
-			Rectangle sourceRect = new Rectangle(horSource * itemSize.Width, vertOffset * itemSize.Height, itemSize.Width, itemSize.Height);
+			int row = idx / itemsPerRow;
+			int column = idx % itemsPerRow;
+			Rectangle sourceRect = new Rectangle(column * itemSize.Width, row * itemSize.Height, itemSize.Width, itemSize.Height);
 
 			Bitmap itemBitmap = new Bitmap(itemSize.Width, itemSize.Height);
 
