@@ -47,7 +47,7 @@ namespace W3Editor
         /// <summary>
         /// Removing the item from its list removes it from the cache underneath too.
         /// </summary>
-        public void Eraze(W3Cache item)
+        public void Erase(W3Cache item)
         {
             this[item.W3Class].Remove(item);
         }

@@ -16,7 +16,7 @@ namespace W3Editor
         private DataGridViewTextBoxColumn cAP;
         private DataGridViewTextBoxColumn cNameM;
         private DataGridViewTextBoxColumn cNameF;
-        private Button button1;
+        private Button btOK;
 
         /// <summary>
         /// Shows a hero's level table in a dialog. hero.Levels is cleared and refilled from the
@@ -70,7 +70,7 @@ namespace W3Editor
             this.cAP = new DataGridViewTextBoxColumn();
             this.cNameM = new DataGridViewTextBoxColumn();
             this.cNameF = new DataGridViewTextBoxColumn();
-            this.button1 = new Button();
+            this.btOK = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvLevels)).BeginInit();
             this.SuspendLayout();
             // 
@@ -140,26 +140,26 @@ namespace W3Editor
             this.cNameF.MaxInputLength = 32;
             this.cNameF.Name = "cNameF";
             // 
-            // button1
+            // btOK
             // 
-            this.button1.Anchor = AnchorStyles.Bottom;
-            this.button1.DialogResult = DialogResult.OK;
-            this.button1.Location = new Point(248, 256);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(103, 33);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
+            this.btOK.Anchor = AnchorStyles.Bottom;
+            this.btOK.DialogResult = DialogResult.OK;
+            this.btOK.Location = new Point(248, 256);
+            this.btOK.Name = "btOK";
+            this.btOK.Size = new Size(103, 33);
+            this.btOK.TabIndex = 1;
+            this.btOK.Text = "OK";
+            this.btOK.UseVisualStyleBackColor = true;
             // 
             // frmLevels
             // 
-            this.AcceptButton = this.button1;
+            this.AcceptButton = this.btOK;
             this.AutoScaleDimensions = new SizeF(8F, 16F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoSize = true;
-            this.CancelButton = this.button1;
+            this.CancelButton = this.btOK;
             this.ClientSize = new Size(600, 301);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btOK);
             this.Controls.Add(this.dgvLevels);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

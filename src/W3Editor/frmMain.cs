@@ -31,7 +31,7 @@ namespace W3Editor
         #region Constructing
         private void ReloadEditorData()
         {
-            this.Text = (W3Data.WorkingDirectory != "") ? "Lanleza's Darklords Editor 1.0 beta" + " [" + Path.GetDirectoryName(W3Data.WorkingDirectory) + "]" : editorName;
+            this.Text = (W3Data.WorkingDirectory != "") ? editorName + " [" + Path.GetDirectoryName(W3Data.WorkingDirectory) + "]" : editorName;
             data = frmLoading.LoadData();
 
             // The data is bound before layout and sorting are restored, so the saved sorting
@@ -106,7 +106,7 @@ namespace W3Editor
             // Sign or by a Prefix contained in FName. A set with neither Sign nor Prefix hides
             // nothing.
             foreach (var set in settings.sets.Where(s => !s.Active))
-                if ((set.Type & e.Item.W3Class) == e.Item.W3Class && (set.Sign.HasValue && (int)e.Item.Sign == set.Sign || set.Prefix != null && (e.Item.FName.Contains(set.Prefix))))
+                if ((set.Type & e.Item.W3Class) == e.Item.W3Class && (set.Sign.HasValue && e.Item.Sign == set.Sign || set.Prefix != null && (e.Item.FName.Contains(set.Prefix))))
                 {
                     e.Passed = false;
                     break;
@@ -229,12 +229,12 @@ namespace W3Editor
         {
             // Deleted units are left out, so a deleted unit never conflicts with a live one of the
             // same FName.
-            var duplacatedFiles = W3Data.GetLoadedObjects<Unit>().Where(unit => unit.State != ObjectState.Deleted).GroupBy(unit => unit.FName).Where(g => g.Count() > 1).Select(g => new { Filename = g.Key, Names = g.Select(u => u.Name) }).ToArray();
-            if (duplacatedFiles.Length > 0)
+            var duplicatedFiles = W3Data.GetLoadedObjects<Unit>().Where(unit => unit.State != ObjectState.Deleted).GroupBy(unit => unit.FName).Where(g => g.Count() > 1).Select(g => new { Filename = g.Key, Names = g.Select(u => u.Name) }).ToArray();
+            if (duplicatedFiles.Length > 0)
             {
                 // Only the first conflicting group is listed. Further groups show up on later save
                 // attempts.
-                string list = "\n  • " + string.Join("\n  • ", duplacatedFiles[0].Names.ToArray()) + "\n";
+                string list = "\n  • " + string.Join("\n  • ", duplicatedFiles[0].Names.ToArray()) + "\n";
                 string msg = "Following units have the same filename: " + list + "Assign different filenames in order to save your changes.";
                 MessageBox.Show(msg, "Filenames conflict", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -319,10 +319,10 @@ namespace W3Editor
         {
             displayedColumnsToolStripMenuItem.DropDownItems.Clear();
             var miItems = ActiveGrid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.HeaderText).Select(c =>
-                new ToolStripMenuItem(c.HeaderText, null, new EventHandler(miDispalyedColumn_Click)) { Checked = c.Visible, Name = c.Name });
+                new ToolStripMenuItem(c.HeaderText, null, new EventHandler(miDisplayedColumn_Click)) { Checked = c.Visible, Name = c.Name });
             displayedColumnsToolStripMenuItem.DropDownItems.AddRange(miItems.ToArray());
         }
-        private void miDispalyedColumn_Click(object sender, EventArgs e)
+        private void miDisplayedColumn_Click(object sender, EventArgs e)
         {
             var mi = sender as ToolStripMenuItem;
             var col = ActiveGrid.Columns[mi.Name];
@@ -403,7 +403,7 @@ namespace W3Editor
                 // marked Deleted and filtered out, so the deletion can still be saved.
                 if (item.State == ObjectState.Added)
                 {
-                    data.Eraze(item);
+                    data.Erase(item);
                 }
                 else
                 {
@@ -468,10 +468,9 @@ namespace W3Editor
                 }
             }
         }
-        private void dataGridView1_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        private void dgv_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
-            var p = typeof(Power); // нет, я не гарантирую что програма выдержит его эксплуатацию
-            if (e.DesiredType == p)
+            if (e.DesiredType == typeof(Power)) // нет, я не гарантирую что програма выдержит его эксплуатацию
             {
                 if (e.Value != null)
                     if (e.Value.GetType() == typeof(System.String))

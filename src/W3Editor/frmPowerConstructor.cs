@@ -250,32 +250,32 @@ namespace W3Editor
 		/// </summary>
 		public static Power GetPower(Power current, GameObjects objectType)
 		{
-			frmPowerConstructor temp = new frmPowerConstructor(objectType);
+			frmPowerConstructor frm = new frmPowerConstructor(objectType);
 			// This raises cbPowerType_SelectedIndexChanged, which resets udValue1 to 1, so the
 			// values must be filled in after this line.
-			temp.cbPowerType.SelectedValue = current.pwCode;
+			frm.cbPowerType.SelectedValue = current.pwCode;
 
 			if (current is PowerEvaluated)
-				temp.udValue1.Value = (current as PowerEvaluated).Value;
+				frm.udValue1.Value = (current as PowerEvaluated).Value;
 			else if (current is PowerSummon)
 			{
 				// udValue2 must be set first because its ValueChanged caps udValue1.Maximum at
 				// UnitsMax. The NumericUpDown Value setter throws when a value falls outside
 				// Minimum..Maximum.
-				temp.udValue2.Value = (current as PowerSummon).UnitsMax;
-				temp.udValue1.Value = (current as PowerSummon).UnitsMin;
-				temp.cbObject.SelectedValue = (current as PowerSummon).Object.FName;
+				frm.udValue2.Value = (current as PowerSummon).UnitsMax;
+				frm.udValue1.Value = (current as PowerSummon).UnitsMin;
+				frm.cbObject.SelectedValue = (current as PowerSummon).Object.FName;
 			}
 			else if (current is PowerObject<Spell>)
-				temp.cbObject.SelectedValue = (current as PowerObject<Spell>).Object.FName;
+				frm.cbObject.SelectedValue = (current as PowerObject<Spell>).Object.FName;
 
 			// With no W3Cache selected, for example when the designer's placeholder strings are
 			// still in the list, the object name becomes "".
-			using (temp)
-				if (temp.ShowDialog() == DialogResult.OK)
-					return Power.Create(((KeyValuePair<int, PowerTypeInfo>)temp.cbPowerType.SelectedItem).Key,
-						(int)temp.udValue1.Value, (int)temp.udValue2.Value,
-						(temp.cbObject.SelectedItem as W3Cache)?.FName ?? "");
+			using (frm)
+				if (frm.ShowDialog() == DialogResult.OK)
+					return Power.Create(((KeyValuePair<int, PowerTypeInfo>)frm.cbPowerType.SelectedItem).Key,
+						(int)frm.udValue1.Value, (int)frm.udValue2.Value,
+						(frm.cbObject.SelectedItem as W3Cache)?.FName ?? "");
 				else
 					return current;
 		}

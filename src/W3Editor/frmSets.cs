@@ -17,7 +17,7 @@ namespace W3Editor
         private DataGridViewTextBoxColumn cSign;
         private DataGridViewTextBoxColumn cPrefix;
         private DataGridViewCheckBoxColumn cActive;
-        private Button button1;
+        private Button btOK;
 
         /// <summary>
         /// Rows added, edited or deleted in the grid change the given list itself.
@@ -44,7 +44,7 @@ namespace W3Editor
             this.cSign = new DataGridViewTextBoxColumn();
             this.cPrefix = new DataGridViewTextBoxColumn();
             this.cActive = new DataGridViewCheckBoxColumn();
-            this.button1 = new Button();
+            this.btOK = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSets)).BeginInit();
             this.SuspendLayout();
             // 
@@ -97,24 +97,24 @@ namespace W3Editor
             this.cActive.HeaderText = "Active";
             this.cActive.Name = "cActive";
             // 
-            // button1
+            // btOK
             // 
-            this.button1.Anchor = AnchorStyles.Bottom;
-            this.button1.DialogResult = DialogResult.OK;
-            this.button1.Location = new Point(248, 256);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(103, 33);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
+            this.btOK.Anchor = AnchorStyles.Bottom;
+            this.btOK.DialogResult = DialogResult.OK;
+            this.btOK.Location = new Point(248, 256);
+            this.btOK.Name = "btOK";
+            this.btOK.Size = new Size(103, 33);
+            this.btOK.TabIndex = 1;
+            this.btOK.Text = "OK";
+            this.btOK.UseVisualStyleBackColor = true;
             // 
             // frmSets
             // 
-            this.AcceptButton = this.button1;
+            this.AcceptButton = this.btOK;
             this.AutoScaleDimensions = new SizeF(8F, 16F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(600, 301);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btOK);
             this.Controls.Add(this.dgvSets);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

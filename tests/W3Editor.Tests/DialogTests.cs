@@ -121,7 +121,7 @@ namespace W3Editor.Tests
             Forms.Answer<frmLevels>(f => { ((W3ObjectCollection<Level>)f.Get<DataGridView>("dgvLevels").DataSource)[1].Experience = 150; f.Close(); });
             main.Call("dgv_KeyDown", grid, new KeyEventArgs(Keys.F2));
             Assert.Equal(new object[] { 0, ObjectState.Unchanged }, new object[] { hero.Levels[1].Experience, hero.State });
-            Forms.Answer<frmLevels>(f => { ((W3ObjectCollection<Level>)f.Get<DataGridView>("dgvLevels").DataSource)[1].Experience = 150; f.Get<Button>("button1").PerformClick(); });
+            Forms.Answer<frmLevels>(f => { ((W3ObjectCollection<Level>)f.Get<DataGridView>("dgvLevels").DataSource)[1].Experience = 150; f.Get<Button>("btOK").PerformClick(); });
             main.Call("dgv_KeyDown", grid, new KeyEventArgs(Keys.F2));
             Assert.Equal(new object[] { 150, ObjectState.Edited }, new object[] { hero.Levels[1].Experience, hero.State });
 

@@ -63,14 +63,14 @@ namespace W3Editor.Tests
             var unit = (Unit)grid.Rows[0].DataBoundItem;
             var bonus = new DataGridViewCellParsingEventArgs(0, 18, "hills +2", typeof(CombatBonus), new DataGridViewCellStyle());
             var power = new DataGridViewCellParsingEventArgs(0, 7, "Hits +3", typeof(Power), new DataGridViewCellStyle());
-            main.Call("dataGridView1_CellParsing", grid, bonus);
-            main.Call("dataGridView1_CellParsing", grid, power);
+            main.Call("dgv_CellParsing", grid, bonus);
+            main.Call("dgv_CellParsing", grid, power);
             grid.Rows[0].Cells[18].Value = bonus.Value;
 
             Assert.Equal(new object[] { "Hills +2", "Hits +3", true }, new object[] { unit.CombatBonus.ToString(), power.Value.ToString(), power.ParsingApplied });
             Assert.Equal(ObjectState.Edited, unit.State);
             foreach (var bad in new[] { Tuple.Create("Swamp +2", typeof(CombatBonus)), Tuple.Create("Hills", typeof(CombatBonus)), Tuple.Create("Flight +1", typeof(Power)), Tuple.Create("Hits", typeof(Power)), Tuple.Create("Summon +1", typeof(Power)) })
-                Assert.Throws<Exception>(() => main.Call("dataGridView1_CellParsing", grid, new DataGridViewCellParsingEventArgs(0, 7, bad.Item1, bad.Item2, new DataGridViewCellStyle())));
+                Assert.Throws<Exception>(() => main.Call("dgv_CellParsing", grid, new DataGridViewCellParsingEventArgs(0, 7, bad.Item1, bad.Item2, new DataGridViewCellStyle())));
             unit.State = ObjectState.Unchanged;
             main.Close();
         }
@@ -147,7 +147,7 @@ namespace W3Editor.Tests
                 var grid = f.Get<DataGridView>("dgvSets");
                 grid.Rows[0].Cells["cPrefix"].Value = "WO";
                 ((BindingList<GameSet>)grid.DataSource).RemoveAt(3);
-                f.Get<Button>("button1").PerformClick();
+                f.Get<Button>("btOK").PerformClick();
             });
             main.Get<ToolStripMenuItem>("miSets").PerformClick();
             Assert.Equal(new[] { "Beasts WO", "Giants ", "Bears BE" }, sets.Select(set => set.Name + " " + set.Prefix));
